@@ -114,7 +114,11 @@ namespace S433_Setup.Components
         /// <param name="e">Event.</param>
         private void console_richTextBox_SelectionChanged(object sender, EventArgs e)
         {
+            // Mono raises SelectionChanged again from ScrollToCaret, so the handler is detached
+            // meanwhile.
+            this.SelectionChanged -= console_richTextBox_SelectionChanged;
             this.ScrollToCaret();
+            this.SelectionChanged += console_richTextBox_SelectionChanged;
         }
         
         /// <summary>
