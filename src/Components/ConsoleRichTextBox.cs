@@ -91,11 +91,13 @@ namespace S433_Setup.Components
             }
 
             this.Select(this.Text.Length, 0);
+            // Mono keeps appended line endings as they came, so they are compared as \n.
+            string text = Regex.Replace(this.Text, @"\r\n?|\n", "\n");
             // Only text typed at the end is reported; if earlier text was changed, nothing is
             // raised and the reference is reset.
-            if (this.Text.StartsWith(this.prevText))
+            if (text.StartsWith(this.prevText))
             {
-                string pres = Regex.Replace(this.Text.Substring(this.prevText.Length), @"\n", "\r\n");
+                string pres = Regex.Replace(text.Substring(this.prevText.Length), @"\n", "\r\n");
                 
                 // Throws if no handler is attached to newData.
                 if (pres.Length > 0)
@@ -103,7 +105,7 @@ namespace S433_Setup.Components
 
             }
             
-            this.prevText = this.Text;
+            this.prevText = text;
             this.ScrollToCaret();
         }
         
