@@ -228,6 +228,8 @@ namespace S433_Setup.Data
             if (message == null)
                 return;
             deviceAnswered = true;
+            // Raised first, so a SendAndWait that returns true finds the reply already handled.
+            deviceMessage?.Invoke(message);
             lock (waitLock)
             {
                 if (waitAnswer == null && message.GetType() == waitType)
@@ -236,7 +238,6 @@ namespace S433_Setup.Data
                     Monitor.PulseAll(waitLock);
                 }
             }
-            deviceMessage?.Invoke(message);
         }
 
         private void SerialPortError(SerialPortError e)

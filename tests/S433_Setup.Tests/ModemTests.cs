@@ -1,0 +1,163 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using S433_Setup.Common;
+using S433_Setup.Components;
+using S433_Setup.Data;
+using Xunit;
+
+namespace S433_Setup.Tests
+{
+    /// <summary>
+    /// S433Manager and the forms against the modem stand-in on a pseudo-terminal.
+    /// </summary>
+    public class ModemTests : IDisposable
+    {
+        readonly ModemStandIn modem = new ModemStandIn(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
+        readonly S433Manager manager = new S433Manager();
+        readonly AutoResetEvent welcomed = new AutoResetEvent(false);
+        readonly AutoResetEvent dumped = new AutoResetEvent(false);
+        S433Data data;
+
+        public ModemTests()
+        {
+            manager.deviceMessage += m =>
+            {
+                if (m is S433Welcome)
+                    welcomed.Set();
+                if (m is S433Data)
+                {
+                    data = (S433Data)m;
+                    dumped.Set();
+                }
+            };
+        }
+
+        public void Dispose()
+        {
+            manager.Stop();
+            modem.Dispose();
+        }
+
+        void EnterCommandMode()
+        {
+            manager.StartEnterCommandModeThread();
+            Assert.True(welcomed.WaitOne(5000));
+        }
+
+        S433Data Dump()
+        {
+            Assert.True(manager.SendAndWait(S433Manager.CommandDMP, 1000, typeof(S433Data)));
+            return data;
+        }
+
+        [Fact]
+        public void WelcomeDialogFindsModemOnChosenPort()
+        {
+            using (var comPort = new ModemStandIn("COM7"))
+            {
+                manager.Settings.ShowAllPorts = true;
+                manager.Settings.Com = "COM7";
+                S433Welcome welcome = null;
+                DialogResult result = DialogResult.None;
+                var ui = new Thread(() =>
+                {
+                    var form = new WelcomeForm(manager);
+                    manager.deviceMessage += m =>
+                    {
+                        welcome = welcome ?? m as S433Welcome;
+                        form.NewDeviceMessage(m);
+                    };
+                    result = form.ShowDialog();
+                });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.Start();
+                Assert.True(ui.Join(10000));
+                Assert.Equal(DialogResult.OK, result);
+                Assert.Equal(comPort.Port, Path.GetFullPath(manager.ComPort));
+                Assert.Equal("STUB-433", welcome.Device);
+                Assert.Equal("v0.1 stand-in modem", welcome.Version);
+            }
+        }
+
+        [Fact]
+        public void DumpFillsDataWithModemValues()
+        {
+            Assert.True(manager.StartSerialPort(modem.Port, 9600));
+            EnterCommandMode();
+            S433Data dump = Dump();
+            Assert.Equal("433920", dump.FREQS);
+            Assert.Equal("0001", dump.MYID);
+            Assert.Equal("011", dump.COM_BAUD);
+        }
+
+        [Fact]
+        public void WrittenAndSavedValueComesBackInNextDump()
+        {
+            Assert.True(manager.StartSerialPort(modem.Port, 9600));
+            EnterCommandMode();
+            Assert.True(manager.SendAndWait(S433Manager.GetCommandSetFormat(new DataValue("MNL", "20")), 1000, typeof(DeviceMessage)));
+            Assert.True(manager.SendAndWait(S433Manager.CommandS, 1000, typeof(DeviceMessage)));
+            Assert.Equal("20", Dump().MNL);
+        }
+
+        [Fact]
+        public void FactoryResetKeepsMyidAndNeedsCommandModeAgain()
+        {
+            Assert.True(manager.StartSerialPort(modem.Port, 9600));
+            EnterCommandMode();
+            Assert.True(manager.SendAndWait(S433Manager.GetCommandSetFormat(new DataValue("MNL", "20")), 1000, typeof(DeviceMessage)));
+            Assert.True(manager.SendAndWait(string.Format(S433Manager.CommandIEE, "1234"), 1000, typeof(DeviceMessage)));
+            EnterCommandMode();
+            S433Data dump = Dump();
+            Assert.Equal("1234", dump.MYID);
+            Assert.Equal("10", dump.MNL);
+        }
+
+        [Fact]
+        public void TextTypedInConsoleReachesModemAndReplyIsParsed()
+        {
+            Assert.True(manager.StartSerialPort(modem.Port, 9600));
+            EnterCommandMode();
+            var console = new ConsoleRichTextBox();
+            console.newData += (sender, text) => manager.SendFromConsole(text);
+            console.Init();
+            console.AppendText("DMP\n");
+            Assert.True(dumped.WaitOne(2000));
+            Assert.Equal("0001", data.MYID);
+        }
+
+        [Fact]
+        public void SendAndWaitFailsOnRefusalSilenceAndEndWait()
+        {
+            Assert.True(manager.StartSerialPort(modem.Port, 9600));
+            // Still in data mode: the modem keeps silent.
+            Assert.False(manager.SendAndWait(S433Manager.CommandDMP, 500, typeof(S433Data)));
+            EnterCommandMode();
+            Assert.False(manager.SendAndWait("FOO=1\r", 1000, typeof(DeviceMessage)));
+            Assert.False(manager.SendAndWait("FOO\r", 1000, typeof(DeviceMessage)));
+            manager.EndWaitOk();
+            Assert.False(manager.SendAndWait(S433Manager.CommandDMP, 1000, typeof(S433Data)));
+        }
+
+        [Fact]
+        public void StopFromErrorRaisedOnCommandModeWorkerClosesThePort()
+        {
+            var stopped = new ManualResetEvent(false);
+            // As the main form does.
+            manager.serialPortError += e =>
+            {
+                manager.Stop();
+                stopped.Set();
+            };
+            Assert.True(manager.StartSerialPort(modem.Port, 9600));
+            modem.Dispose();
+            manager.StartEnterCommandModeThread();
+            Assert.True(stopped.WaitOne(3000));
+            for (int i = 0; i < 20 && manager.IsOpen; i++)
+                Thread.Sleep(100);
+            Assert.False(manager.IsOpen);
+        }
+    }
+}
