@@ -8,7 +8,6 @@ namespace S433_Setup
         [STAThread]
         static void Main()
         {
-            Application.EnableVisualStyles();
             Application.Run(new S433SetupForm());
         }
     }

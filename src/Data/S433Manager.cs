@@ -13,10 +13,10 @@ namespace S433_Setup.Data
     /// </summary>
     public class S433Manager
     {
-        public static string CommandDMP = "DMP\r";
-        public static string CommandS = "S\r";
-        public static string CommandIEE = "IEE{0}\r";
-        private static string CommandEnterCommandMode = "+++";
+        public const string CommandDMP = "DMP\r";
+        public const string CommandS = "S\r";
+        public const string CommandIEE = "IEE{0}\r";
+        private const string CommandEnterCommandMode = "+++";
 
         private static string settingsFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.xml");
 
