@@ -40,6 +40,12 @@ namespace S433_Setup.Tests
             modem.Dispose();
         }
 
+        void Connect()
+        {
+            Assert.True(manager.StartSerialPort(modem.Port, 9600));
+            EnterCommandMode();
+        }
+
         void EnterCommandMode()
         {
             manager.StartEnterCommandModeThread();
@@ -84,8 +90,7 @@ namespace S433_Setup.Tests
         [Fact]
         public void DumpFillsDataWithModemValues()
         {
-            Assert.True(manager.StartSerialPort(modem.Port, 9600));
-            EnterCommandMode();
+            Connect();
             S433Data dump = Dump();
             Assert.Equal("433920", dump.FREQS);
             Assert.Equal("0001", dump.MYID);
@@ -95,8 +100,7 @@ namespace S433_Setup.Tests
         [Fact]
         public void WrittenAndSavedValueComesBackInNextDump()
         {
-            Assert.True(manager.StartSerialPort(modem.Port, 9600));
-            EnterCommandMode();
+            Connect();
             Assert.True(manager.SendAndWait(S433Manager.GetCommandSetFormat(new DataValue("MNL", "20")), 1000, typeof(DeviceMessage)));
             Assert.True(manager.SendAndWait(S433Manager.CommandS, 1000, typeof(DeviceMessage)));
             Assert.Equal("20", Dump().MNL);
@@ -105,8 +109,7 @@ namespace S433_Setup.Tests
         [Fact]
         public void FactoryResetKeepsMyidAndNeedsCommandModeAgain()
         {
-            Assert.True(manager.StartSerialPort(modem.Port, 9600));
-            EnterCommandMode();
+            Connect();
             Assert.True(manager.SendAndWait(S433Manager.GetCommandSetFormat(new DataValue("MNL", "20")), 1000, typeof(DeviceMessage)));
             Assert.True(manager.SendAndWait(string.Format(S433Manager.CommandIEE, "1234"), 1000, typeof(DeviceMessage)));
             EnterCommandMode();
@@ -118,8 +121,7 @@ namespace S433_Setup.Tests
         [Fact]
         public void TextTypedInConsoleReachesModemAndReplyIsParsed()
         {
-            Assert.True(manager.StartSerialPort(modem.Port, 9600));
-            EnterCommandMode();
+            Connect();
             var console = new ConsoleRichTextBox();
             console.newData += (sender, text) => manager.SendFromConsole(text);
             console.Init();
