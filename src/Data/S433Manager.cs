@@ -165,20 +165,19 @@ namespace S433_Setup.Data
             }
         }
 
+        /// <summary>
+        /// Does not wait for the worker: it shows each entry through the UI thread, which may be
+        /// the caller. A worker still sending its last entry ends by itself.
+        /// </summary>
         public void StopEnterCommandMode()
         {
-            Thread worker;
             lock (enterCommandModeLock)
             {
-                worker = enterCommandModeThread;
-                if (worker == null)
+                if (enterCommandModeThread == null)
                     return;
                 enterCommandModeStop.Set();
                 enterCommandModeThread = null;
             }
-            // A port error raised on the worker itself comes back here through Stop.
-            if (worker != Thread.CurrentThread)
-                worker.Join();
         }
 
         private void EnterCommandMode(ManualResetEvent stop)
@@ -228,15 +227,20 @@ namespace S433_Setup.Data
             if (message == null)
                 return;
             deviceAnswered = true;
-            // Raised first, so a SendAndWait that returns true finds the reply already handled.
+            // Matched before it is raised, so a command sent from a handler is not answered by
+            // this reply.
+            bool answers;
+            lock (waitLock)
+                answers = waitAnswer == null && message.GetType() == waitType;
+            // Raised before the wait is released, so a SendAndWait that returns true finds the
+            // reply already handled.
             deviceMessage?.Invoke(message);
+            if (!answers)
+                return;
             lock (waitLock)
             {
-                if (waitAnswer == null && message.GetType() == waitType)
-                {
-                    waitAnswer = message;
-                    Monitor.PulseAll(waitLock);
-                }
+                waitAnswer = message;
+                Monitor.PulseAll(waitLock);
             }
         }
 

@@ -22,10 +22,14 @@ namespace S433_Setup.Tests
 
         public ModemTests()
         {
+            DeviceMessage previous = null;
             manager.deviceMessage += m =>
             {
-                if (m is S433Welcome)
+                // The banner's plain status follows its welcome, and must not answer a later
+                // command.
+                if (previous is S433Welcome && m.GetType() == typeof(DeviceMessage))
                     welcomed.Set();
+                previous = m;
                 if (m is S433Data)
                 {
                     data = (S433Data)m;
@@ -144,7 +148,31 @@ namespace S433_Setup.Tests
         }
 
         [Fact]
-        public void StopFromErrorRaisedOnCommandModeWorkerClosesThePort()
+        public void StopEnterCommandModeDoesNotWaitForWorkerShowingItsEntry()
+        {
+            var shown = new ManualResetEvent(false);
+            var stopperWentOn = new ManualResetEvent(false);
+            // Like the main form's console, which shows each entry through the thread that stops
+            // the worker.
+            manager.serialPortOutData += e =>
+            {
+                shown.Set();
+                stopperWentOn.WaitOne(5000);
+            };
+            Assert.True(manager.StartSerialPort(modem.Port, 9600));
+            manager.StartEnterCommandModeThread();
+            Assert.True(shown.WaitOne(3000));
+            var stopper = new Thread(() =>
+            {
+                manager.StopEnterCommandMode();
+                stopperWentOn.Set();
+            });
+            stopper.Start();
+            Assert.True(stopper.Join(2000));
+        }
+
+        [Fact]
+        public void StopFromErrorRaisedOnReadThreadClosesThePort()
         {
             var stopped = new ManualResetEvent(false);
             // As the main form does.
@@ -155,7 +183,6 @@ namespace S433_Setup.Tests
             };
             Assert.True(manager.StartSerialPort(modem.Port, 9600));
             modem.Dispose();
-            manager.StartEnterCommandModeThread();
             Assert.True(stopped.WaitOne(3000));
             for (int i = 0; i < 20 && manager.IsOpen; i++)
                 Thread.Sleep(100);
