@@ -130,6 +130,13 @@ namespace S433_Setup.Components
         /// <param name="color">Color.</param>
         private void AppendText(String text, System.Drawing.Color color)
         {
+            // prevText and the control are changed on the UI thread only, so text appended by any
+            // thread and text typed there reach both in the same order.
+            if (this.InvokeRequired && !this.closing)
+            {
+                this.Invoke(new Action<string, System.Drawing.Color>(this.AppendText), text, color);
+                return;
+            }
             this.appendingText = true;
             // prevText is updated before the write reaches the control, so the resulting
             // TextChanged finds no new text.

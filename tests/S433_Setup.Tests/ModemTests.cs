@@ -123,15 +123,55 @@ namespace S433_Setup.Tests
         }
 
         [Fact]
-        public void TextTypedInConsoleReachesModemAndReplyIsParsed()
+        public void CommandTypedWhileCommandModeEntryIsShownReachesModemWhole()
         {
-            Connect();
-            var console = new ConsoleRichTextBox();
-            console.newData += (sender, text) => manager.SendFromConsole(text);
-            console.Init();
-            console.AppendText("DMP\n");
-            Assert.True(dumped.WaitOne(2000));
-            Assert.Equal("0001", data.MYID);
+            var entrySent = new ManualResetEvent(false);
+            manager.serialPortOutData += e => entrySent.Set();
+            ConsoleRichTextBox console = null;
+            var shown = new ManualResetEvent(false);
+            var ui = new Thread(() =>
+            {
+                var form = new Form();
+                console = new ConsoleRichTextBox();
+                form.Controls.Add(console);
+                // Joined as the main form does it.
+                console.newData += (sender, text) => manager.SendFromConsole(text);
+                manager.serialPortInData += e => console.AppendInText(e.Message);
+                manager.serialPortOutData += e => console.AppendOutText(e.Message);
+                console.Init();
+                form.Shown += (sender, e) => shown.Set();
+                Application.Run(form);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(shown.WaitOne(5000));
+            try
+            {
+                Assert.True(manager.StartSerialPort(modem.Port, 9600));
+                // The first key is typed while the +++ is on its way into the console.
+                console.BeginInvoke(new Action(() =>
+                {
+                    entrySent.WaitOne(3000);
+                    Thread.Sleep(200);
+                    console.AppendText("P");
+                }));
+                EnterCommandMode();
+                DeviceMessage answer = null;
+                var answered = new ManualResetEvent(false);
+                manager.deviceMessage += m =>
+                {
+                    answer = m;
+                    answered.Set();
+                };
+                foreach (char key in "WR=3\n")
+                    console.Invoke(new Action(() => console.AppendText(key.ToString())));
+                Assert.True(answered.WaitOne(2000));
+                Assert.Equal(S433Parser.AnswerStatus.Ok, answer.AnswerStatus);
+            }
+            finally
+            {
+                console.Invoke(new Action(Application.ExitThread));
+            }
         }
 
         [Fact]
