@@ -17,7 +17,6 @@ namespace S433_Setup.Tests
         readonly ModemStandIn modem = new ModemStandIn(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
         readonly S433Manager manager = new S433Manager();
         readonly AutoResetEvent welcomed = new AutoResetEvent(false);
-        readonly AutoResetEvent dumped = new AutoResetEvent(false);
         S433Data data;
 
         public ModemTests()
@@ -31,10 +30,7 @@ namespace S433_Setup.Tests
                     welcomed.Set();
                 previous = m;
                 if (m is S433Data)
-                {
                     data = (S433Data)m;
-                    dumped.Set();
-                }
             };
         }
 
