@@ -134,13 +134,14 @@ namespace S433_Setup
 
             // The welcome form is started from a separate thread. ShowWelcomeForm marshals the
             // dialog back with BeginInvoke, so the constructor returns and the main form can
-            // appear first.
+            // appear first. It is started once the form is shown, since BeginInvoke needs the
+            // form's handle.
             ThreadStart th = delegate()
             {
                 ShowWelcomeForm();
             };
             Thread tr = new Thread(th);
-            tr.Start();
+            this.Shown += delegate { tr.Start(); };
         }
 
         private void S433SetupForm_CloseOnStart(object sender, EventArgs e)

@@ -42,7 +42,7 @@ namespace S433_Setup.Components
             // Any root element other than "data" gives an empty list, not an error.
             if (xmlElement.Name == "data")
             {
-                foreach (XmlElement el in xmlElement.ChildNodes)
+                foreach (XmlElement el in xmlElement.SelectNodes("*"))
                 {
                     DataGroup newGroup = DataGroup.FromXml(el);
                     if (newGroup != null)

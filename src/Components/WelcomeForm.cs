@@ -22,6 +22,9 @@ namespace S433_Setup.Components
 
         private string[] lPorts = new string[0];
 
+        // Ports in the order of the combo box entries.
+        private string[] comPorts = new string[0];
+
         private volatile bool dataUpdated;
 
         public WelcomeForm(S433Manager manager)
@@ -79,6 +82,7 @@ namespace S433_Setup.Components
         public void Stop()
         {
             this.manager.StopEnterCommandMode();
+            this.comUpdateTimer.Dispose();
             if (this.comThread != null && this.stopEvent != null)
             {
                 this.stopEvent.Set();
@@ -91,46 +95,50 @@ namespace S433_Setup.Components
             // event is closed and nulled only after the loop exits.
             while (!this.stopEvent.WaitOne(100))
             {
+                // The lock is held only while the change is taken: the controls are read through
+                // the UI thread, which takes the same lock in UpdateComPortList. The flag is
+                // cleared before they are read, so a change made meanwhile is applied on the next
+                // pass.
                 lock (this.thisLock)
                 {
-                    if (this.dataUpdated == true)
+                    if (this.dataUpdated == false)
                     {
-
-                        // Command-mode entry is stopped before the port may be reopened and
-                        // started again afterwards, so it never runs against a port being
-                        // replaced.
-                        this.manager.StopEnterCommandMode();
-
-                        bool showAllPorts    = (bool)PropertySafe.GetControlPropertyThreadSafe(this.allPorts_checkBox, "Checked");
-                        int  index = (int)PropertySafe.GetControlPropertyThreadSafe(this.com_comboBox, "SelectedIndex");
-                        if (index == -1)
-                        {
-                            // Skipping here jumps past the reset below, so dataUpdated stays true
-                            // and the same change is retried on the next 100 ms pass.
-                            continue;
-                        }
-                        // The index is reused against a fresh port list, so it only picks the
-                        // right port while that list still matches the combo box order.
-                        string port = showAllPorts ? SerialPortList.GetAllPorts()[index] : SerialPortList.GetPorts()[index];
-                        int    baud = Convert.ToInt32(Convert.ToString(PropertySafe.GetControlPropertyThreadSafe(this.comSpeed_comboBox, "Text")));
-
-                        // * сохраняем настройки в manager
-                        this.manager.Settings.ShowAllPorts = showAllPorts;
-                        this.manager.Settings.Com = port;
-                        this.manager.Settings.Baud = baud;
-
-                        // * перезапускаем порт
-                        if ((this.manager.IsOpen == false) || (this.manager.ComPort != port) || (this.manager.Baud != baud))
-                        {
-                            this.manager.StartSerialPort(port, baud);
-                        }
-
-                        this.manager.StartEnterCommandModeThread();
+                        continue;
                     }
-                    // Reset inside the lock, so a change raised by UpdateComPortList while holding
-                    // the lock is not lost between the check and the reset.
                     this.dataUpdated = false;
                 }
+
+                bool showAllPorts    = (bool)PropertySafe.GetControlPropertyThreadSafe(this.allPorts_checkBox, "Checked");
+                int  index = (int)PropertySafe.GetControlPropertyThreadSafe(this.com_comboBox, "SelectedIndex");
+                // The index is used against the list the combo box was filled from.
+                string[] ports = this.comPorts;
+                if (index == -1 || index >= ports.Length)
+                {
+                    // With no port chosen the open port and command-mode entry are left as they
+                    // are; the next change is taken up again.
+                    continue;
+                }
+
+                // Command-mode entry is stopped before the port may be reopened and
+                // started again afterwards, so it never runs against a port being
+                // replaced.
+                this.manager.StopEnterCommandMode();
+
+                string port = ports[index];
+                int    baud = Convert.ToInt32(Convert.ToString(PropertySafe.GetControlPropertyThreadSafe(this.comSpeed_comboBox, "Text")));
+
+                // * сохраняем настройки в manager
+                this.manager.Settings.ShowAllPorts = showAllPorts;
+                this.manager.Settings.Com = port;
+                this.manager.Settings.Baud = baud;
+
+                // * перезапускаем порт
+                if ((this.manager.IsOpen == false) || (this.manager.ComPort != port) || (this.manager.Baud != baud))
+                {
+                    this.manager.StartSerialPort(port, baud);
+                }
+
+                this.manager.StartEnterCommandModeThread();
             }
             this.stopEvent.Close();
             this.stopEvent = null;
@@ -182,8 +190,7 @@ namespace S433_Setup.Components
 
         private void UpdateComPortList()
         {
-            // Shares the lock with ComThread so the list is never rebuilt while the worker reads
-            // the selected index.
+            // Shares the lock with ComThread, which takes each change under it.
             lock(this.thisLock)
             {
                 // * сохраняем старый индекс
@@ -191,6 +198,7 @@ namespace S433_Setup.Components
 
                 // * получаем список доступных портов
                 string[] ports = allPorts_checkBox.Checked ? SerialPortList.GetAllPorts() : SerialPortList.GetPorts();
+                this.comPorts = ports;
                 this.com_comboBox.Items.Clear();
                 for (int i = 0; i < ports.Length; i++)
                 {
@@ -209,11 +217,11 @@ namespace S433_Setup.Components
                     index = 0;
                 }
 
-                // A saved index beyond a shorter new list falls back to the first entry; with an
-                // empty list the set below throws.
+                // A saved index beyond a shorter new list falls back to the first entry; an empty
+                // list is left without a selection.
                 if (this.com_comboBox.Items.Count <= index)
                 {
-                    index = 0;
+                    index = this.com_comboBox.Items.Count > 0 ? 0 : -1;
                 }
 
                 if (index != -1)

@@ -58,9 +58,7 @@ namespace S433_Setup.Data
                 var si1 = parsedList[2].IndexOf('\'', si+1);
                 if (si != -1 && si1 != -1)
                 {
-                    // The length argument is si1 - 1, so the cut matches the quoted text only when
-                    // the first quote is at index 0.
-                    dev = parsedList[2].Substring(si + 1, si1 - 1);
+                    dev = parsedList[2].Substring(si + 1, si1 - si - 1);
                     if (parsedList.Length > 4)
                         ver = parsedList[2].Substring(si1 + 1) + " " + parsedList[3] + " " + parsedList[4];
                 }

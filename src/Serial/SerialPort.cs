@@ -56,8 +56,8 @@ namespace S433_Setup.Serial
             if (comPort.Length == 0)
                 return false;
 
-            //Закрываем порт и почистим его объекта
-            if (serialPort != null)
+            //Закрываем порт и почистим его объекта, и поток чтения, если он ещё идёт
+            if (serialPort != null || readSerialDataStop != null)
                 Close();
 
             this.comPort = comPort;
@@ -140,8 +140,8 @@ namespace S433_Setup.Serial
             {
                 if (serialPort != null)
                 {
-                    //Просто кидаем ссылку о консистентности! ;)
-                    serialPort = null;
+                    //Закрываем порт, чтобы не держать его
+                    RealClose();
                 }
                 serialPortError(new SerialPortError("WriteString", e));
                 return false;
@@ -195,6 +195,7 @@ namespace S433_Setup.Serial
             //Создаем поток
             ThreadStart ts = () => { ReadSerialDataThread(); };
             readSerialDataThread = new Thread(ts);
+            readSerialDataThread.IsBackground = true;
             readSerialDataThread.Start();
         }
         public void StopReadSerialDataThread()
@@ -231,8 +232,9 @@ namespace S433_Setup.Serial
             try
             {
                 // Each read chunk is raised as its own message, so one device reply may arrive
-                // split across several messages.
-                while (serialPort.BytesToRead  > 0)
+                // split across several messages. A port closed by an error is not read until Open
+                // or Close stops this thread.
+                while (serialPort != null && serialPort.BytesToRead  > 0)
                 {
                     int size = serialPort.BytesToRead;
                     byte[] buffer = new byte[size];
@@ -290,7 +292,7 @@ namespace S433_Setup.Serial
             }
             catch (Exception e)
             {
-                serialPort = null;
+                RealClose();
                 serialPortError(new SerialPortError("WaitExisting", e));
                 return false;
             }
@@ -307,7 +309,7 @@ namespace S433_Setup.Serial
             }
             catch (Exception e)
             {
-                serialPort = null;
+                RealClose();
                 serialPortError(new SerialPortError("DiscardBuffer", e));
             }
         }

@@ -1,10 +1,12 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using S433_Setup.Common;
 using S433_Setup.Components;
 using S433_Setup.Data;
+using S433_Setup.Forms;
 using Xunit;
 
 namespace S433_Setup.Tests
@@ -38,6 +40,8 @@ namespace S433_Setup.Tests
         {
             manager.Stop();
             modem.Dispose();
+            // Saved by the dialogs.
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.xml"));
         }
 
         void Connect()
@@ -84,6 +88,118 @@ namespace S433_Setup.Tests
                 Assert.Equal(comPort.Port, Path.GetFullPath(manager.ComPort));
                 Assert.Equal("STUB-433", welcome.Device);
                 Assert.Equal("v0.1 stand-in modem", welcome.Version);
+            }
+        }
+
+        [Fact]
+        public void StartFindsModemOnSavedPortAndFillsProfile()
+        {
+            using (var comPort = new ModemStandIn("COM7"))
+            {
+                // As saved by an earlier run.
+                manager.Settings.ShowAllPorts = true;
+                manager.Settings.Com = "COM7";
+                manager.SaveSettings();
+                S433SetupForm form = null;
+                var ui = new Thread(() =>
+                {
+                    form = new S433SetupForm();
+                    // As on a slow machine: the window is shown after the dialog is ready.
+                    Thread.Sleep(1000);
+                    Application.Run(form);
+                });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.Start();
+                string myid = null;
+                try
+                {
+                    for (int i = 0; i < 100 && myid != "0001"; i++)
+                    {
+                        Thread.Sleep(100);
+                        if (form != null && form.IsHandleCreated)
+                            myid = form.Controls.OfType<ProfileForm>().Single().GetData(new DataValueArray()).MYID;
+                    }
+                    Assert.Equal("0001", myid);
+                }
+                finally
+                {
+                    form.Invoke(new Action(form.Close));
+                }
+                Assert.True(ui.Join(5000));
+            }
+        }
+
+        [Fact]
+        public void WelcomeDialogRefreshesPortListWhileApplyingAChange()
+        {
+            manager.Settings.ShowAllPorts = true;
+            var ui = new Thread(() =>
+            {
+                var form = new WelcomeForm(manager);
+                var speed = (ComboBox)form.Controls["comSpeed_comboBox"];
+                var allPorts = (CheckBox)form.Controls["allPorts_checkBox"];
+                form.Shown += (sender, e) =>
+                {
+                    speed.SelectedIndex = (speed.SelectedIndex + 1) % speed.Items.Count;
+                    // Meanwhile the dialog's worker takes up the change and reads the controls.
+                    Thread.Sleep(300);
+                    allPorts.Checked = false;
+                    allPorts.Checked = true;
+                    form.Close();
+                };
+                form.ShowDialog();
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(ui.Join(5000));
+        }
+
+        [Fact]
+        public void WelcomeDialogAppliesSpeedChosenWhileApplyingAnother()
+        {
+            manager.Settings.ShowAllPorts = true;
+            manager.Settings.Com = "COM7";
+            WelcomeForm form = null;
+            ComboBox speed = null;
+            var shown = new ManualResetEvent(false);
+            bool applying = false;
+            string chosen = null;
+            Action nextSpeed = () => speed.SelectedIndex = (speed.SelectedIndex + 1) % speed.Items.Count;
+            // Reached while the dialog's worker opens the port for the first change.
+            manager.serialPortUpdate += e =>
+            {
+                if (applying && chosen == null)
+                    form.Invoke(new Action(() =>
+                    {
+                        nextSpeed();
+                        chosen = speed.Text;
+                    }));
+            };
+            var ui = new Thread(() =>
+            {
+                form = new WelcomeForm(manager);
+                speed = (ComboBox)form.Controls["comSpeed_comboBox"];
+                form.Shown += (sender, e) => shown.Set();
+                Application.Run(form);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            try
+            {
+                Assert.True(shown.WaitOne(5000));
+                // After the port list's first refresh, which would apply any change again.
+                Thread.Sleep(1500);
+                applying = true;
+                form.Invoke(nextSpeed);
+                for (int i = 0; i < 20 && (chosen == null || manager.Baud.ToString() != chosen); i++)
+                    Thread.Sleep(100);
+                Assert.Equal(chosen, manager.Baud.ToString());
+            }
+            finally
+            {
+                form.Invoke(new Action(form.Close));
+                ui.Join(5000);
             }
         }
 
@@ -205,6 +321,21 @@ namespace S433_Setup.Tests
             });
             stopper.Start();
             Assert.True(stopper.Join(2000));
+        }
+
+        [Fact]
+        public void PortThatFailsIsClosedAndReportedOnce()
+        {
+            var port = new Serial.SerialPort();
+            int errors = 0;
+            port.serialPortData += e => { };
+            port.serialPortUpdate += e => { };
+            port.serialPortError += e => Interlocked.Increment(ref errors);
+            Assert.True(port.Open(modem.Port, 9600));
+            modem.Dispose();
+            Thread.Sleep(500);
+            Assert.False(port.IsOpen);
+            Assert.Equal(1, errors);
         }
 
         [Fact]

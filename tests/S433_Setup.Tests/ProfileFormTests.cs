@@ -31,6 +31,27 @@ namespace S433_Setup.Tests
         }
 
         [Fact]
+        public void InitSkipsCommentsInDescription()
+        {
+            string original = File.ReadAllText(description);
+            // Among the pages, the fields, a field's parts and a combo's values.
+            File.WriteAllText(description, original.Replace("<group ", "<!-- c --><group ").Replace("<edit>", "<!-- c --><edit>")
+                .Replace("<data>", "<!-- c --><data>").Replace("<value ", "<!-- c --><value "));
+            try
+            {
+                var form = new ProfileForm();
+                Assert.True(form.Init());
+                DataValueArray dump = S433Data.FromDump(S433Parser.AnswerStatus.Ok, S433Dump.Test).DataValueArray;
+                form.SetData(new S433Data(S433Parser.AnswerStatus.Ok, dump, null));
+                Assert.Equal(dump.Value("COM"), form.GetData(new DataValueArray()).DataValueArray.Value("COM"));
+            }
+            finally
+            {
+                File.WriteAllText(description, original);
+            }
+        }
+
+        [Fact]
         public void InitFailsWithoutDescriptionFile()
         {
             File.Move(description, description + ".away");

@@ -63,7 +63,7 @@ namespace S433_Setup.Components.Data
             { return null; }
             DataField dataField = DataField.FromXml(xmlElement);
             S433_Setup.Common.DataValueArray values = new S433_Setup.Common.DataValueArray();
-            foreach (XmlElement el in xmlElement.ChildNodes)
+            foreach (XmlElement el in xmlElement.SelectNodes("*"))
             {
                 if (el.Name == "value")
                 { values.Add(el.InnerText, el.GetAttribute("key")); }

@@ -72,8 +72,8 @@ namespace S433_Setup.Components.Data
             string name = "";
             string dim = "";
             string info = "";
-            // Each child node is cast to XmlElement, so text or comment children would throw.
-            foreach (XmlElement item in xmlElement.ChildNodes)
+            // Only child elements are read, so comments are skipped.
+            foreach (XmlElement item in xmlElement.SelectNodes("*"))
             {
                 // Unknown child names are ignored; a repeated name keeps the last value.
                 if (item.Name == "data")

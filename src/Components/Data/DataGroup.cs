@@ -61,8 +61,8 @@ namespace S433_Setup.Components.Data
             if (xmlElement.Name == "group")
             {
                 DataGroup dataGroup = new DataGroup(xmlElement.GetAttribute("name"));
-                // Typing the loop as XmlElement throws if a group contains comments or text nodes.
-                foreach (XmlElement el in xmlElement.ChildNodes)
+                // Only child elements are read, so comments are skipped.
+                foreach (XmlElement el in xmlElement.SelectNodes("*"))
                 {
                     DataGroup subData = DataGroup.FromXml(el);
                     if (subData != null)
