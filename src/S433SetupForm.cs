@@ -448,7 +448,8 @@ namespace S433_Setup
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 DataValueArray dva = new DataValueArray();
-                dva.OpenFile(dlg.FileName);
+                if (!dva.OpenFile(dlg.FileName))
+                    return;
                 // The loaded profile replaces device data as the baseline for later Set, Save and
                 // Defaults actions.
                 s433Data = new S433Data(S433Parser.AnswerStatus.Ok, dva, null);

@@ -166,6 +166,7 @@ namespace S433_Setup.Common
             {
                 // Errors are shown to the user in a message box and are not thrown to the caller.
                 MessageBox.Show(e.ToString());
+                return false;
             }
             return true;
         }
@@ -193,6 +194,7 @@ namespace S433_Setup.Common
             {
                 // If reading fails partway, the entries added before the error stay in the array.
                 MessageBox.Show(e.ToString());
+                return false;
             }
             return true;
         }

@@ -41,17 +41,19 @@ namespace S433_Setup.Components
 
         public static void Clear(Graphics graphics, Color color, To to, Point startPoint, Point endPoint)
         {
+            Pen pen = new Pen(color);
             if (to == To.ToLeft)
             {
                 for (int i = 0; i < Depth; i++)
-                { graphics.DrawLine(new Pen(color), new Point(startPoint.X - i, startPoint.Y), new Point(endPoint.X - i, endPoint.Y)); }
+                { graphics.DrawLine(pen, new Point(startPoint.X - i, startPoint.Y), new Point(endPoint.X - i, endPoint.Y)); }
             }
             if (to == To.ToBottom)
             {
-                // Moves the opposite way to Draw, so ToBottom clears downward from the start line.
+                // Moves the same way as Draw, so it clears the rows Draw drew.
                 for (int i = 0; i < Depth; i++)
-                { graphics.DrawLine(new Pen(color), new Point(startPoint.X, startPoint.Y + i), new Point(endPoint.X, endPoint.Y + i)); }
+                { graphics.DrawLine(pen, new Point(startPoint.X, startPoint.Y - i), new Point(endPoint.X, endPoint.Y - i)); }
             }
+            pen.Dispose();
         }
     }
 }

@@ -33,12 +33,12 @@ namespace S433_Setup.Components
         {
             // This draws a two-pixel bottom rule: gray on the last row, light gray on the row
             // above it.
-            e.Graphics.DrawLine(new Pen(Color.Gray),
-                                new Point(Location.X, Location.Y + Size.Height - 1),
-                                new Point(Location.X + Size.Width, Location.Y + Size.Height - 1));
-            e.Graphics.DrawLine(new Pen(Color.LightGray),
-                                new Point(Location.X, Location.Y + Size.Height - 2),
-                                new Point(Location.X + Size.Width, Location.Y + Size.Height - 2));
+            e.Graphics.DrawLine(Pens.Gray,
+                                new Point(0, Size.Height - 1),
+                                new Point(Size.Width, Size.Height - 1));
+            e.Graphics.DrawLine(Pens.LightGray,
+                                new Point(0, Size.Height - 2),
+                                new Point(Size.Width, Size.Height - 2));
         }
 
         private void logo_pictureBox_Click(object sender, EventArgs e)

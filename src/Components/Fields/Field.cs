@@ -129,9 +129,6 @@ namespace S433_Setup.Components.Fields
 
                 temp = temp + text[i];
             }
-            // The row count is then fixed at 4, so callers always get a four-row height whatever
-            // the wrapping produced.
-            rows = 4;
             result += temp;
 
             return result;
