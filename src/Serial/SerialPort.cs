@@ -138,11 +138,8 @@ namespace S433_Setup.Serial
             }
             catch (Exception e)
             {
-                if (serialPort != null)
-                {
-                    //Закрываем порт, чтобы не держать его
-                    RealClose();
-                }
+                //Закрываем порт, чтобы не держать его
+                RealClose();
                 serialPortError(new SerialPortError("WriteString", e));
                 return false;
             }
@@ -232,8 +229,8 @@ namespace S433_Setup.Serial
             try
             {
                 // Each read chunk is raised as its own message, so one device reply may arrive
-                // split across several messages. A port closed by an error is not read until Open
-                // or Close stops this thread.
+                // split across several messages. A port closed by an error is not read; the thread
+                // idles until Open or Close stops it.
                 while (serialPort != null && serialPort.BytesToRead  > 0)
                 {
                     int size = serialPort.BytesToRead;
