@@ -98,7 +98,7 @@ namespace S433_Setup
                 new Point(0, 0), new Size(this.Size.Width - 18, 66));
 
             // Строим форму
-            bool profileFormInitOk = !profileForm.Init();
+            bool profileFormInitFailed = !profileForm.Init();
             // The header title matches the window title set in the designer.
             headerForm.Init("Конфигуратор - Спектр 433");
             UpdateSize();
@@ -122,7 +122,7 @@ namespace S433_Setup
             communicationThreadStop = new System.Threading.ManualResetEvent(false);
 
             // Если нет файла конфигурации закрываем окно
-            if (profileFormInitOk)
+            if (profileFormInitFailed)
             {
                 // Closing inside the constructor is not possible, so the close is deferred to the
                 // Shown event.
