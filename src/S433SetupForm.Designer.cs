@@ -166,8 +166,8 @@ namespace S433_Setup
             this.Name = "S433SetupForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Конфигуратор - Спектр 433";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
-            this.Resize += new System.EventHandler(this.Form1_Resize);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.S433SetupForm_FormClosing);
+            this.Resize += new System.EventHandler(this.S433SetupForm_Resize);
             this.main_statusStrip.ResumeLayout(false);
             this.main_statusStrip.PerformLayout();
             this.ResumeLayout(false);

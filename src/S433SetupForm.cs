@@ -242,7 +242,7 @@ namespace S433_Setup
             manager.SendFromConsole(e);
         }
 
-        private void Form1_Resize(object sender, EventArgs e)
+        private void S433SetupForm_Resize(object sender, EventArgs e)
         {
             UpdateSize();
             this.Invalidate();
@@ -261,7 +261,7 @@ namespace S433_Setup
 
         #region Файл / Выход
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void S433SetupForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             console_richTextBox.Close();
             // Set before the manager is stopped, so late port callbacks are ignored.

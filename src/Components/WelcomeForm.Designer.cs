@@ -101,7 +101,7 @@ namespace S433_Setup.Components
             this.skip_button.TabIndex = 3;
             this.skip_button.Text = "Продолжить работу без устройства";
             this.skip_button.UseVisualStyleBackColor = true;
-            this.skip_button.Click += new System.EventHandler(this.button1_Click);
+            this.skip_button.Click += new System.EventHandler(this.skip_button_Click);
             // 
             // allPorts_checkBox
             // 

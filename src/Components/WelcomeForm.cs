@@ -231,7 +231,7 @@ namespace S433_Setup.Components
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void skip_button_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
             Close();
