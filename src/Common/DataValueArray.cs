@@ -15,7 +15,7 @@ namespace S433_Setup.Common
         /// <summary>
         /// Внутренняя переменная.
         /// </summary>
-        private List<DataValue> va = new List<DataValue>();
+        private List<DataValue> values = new List<DataValue>();
 
         /// <summary>
         /// Добавляем новое значение.
@@ -38,11 +38,11 @@ namespace S433_Setup.Common
             int index = GetIndex(data.Key);
             if (index != -1)
             {
-                va[index] = data;
+                values[index] = data;
             }
             else
             {
-            va.Add(data);
+            values.Add(data);
             }
         }
 
@@ -69,7 +69,7 @@ namespace S433_Setup.Common
         {
             int index = GetIndex(key);
             if (index != -1)
-                va.RemoveAt(index);
+                values.RemoveAt(index);
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace S433_Setup.Common
         /// <returns></returns>
         public string Value(string key)
         {
-            foreach (DataValue d in va)
+            foreach (DataValue d in values)
             {
                 if (d.Key == key)
                     return d.Value;
@@ -97,9 +97,9 @@ namespace S433_Setup.Common
         public int GetIndex(string key)
         {
             // Linear search, so Add is O(n) and filling an array is O(n²). Lists here are short.
-            for (int i = 0; i < va.Count; i++)
+            for (int i = 0; i < values.Count; i++)
             {
-                if (va[i].Key == key)
+                if (values[i].Key == key)
                     return i;
             }
             return -1;
@@ -112,7 +112,7 @@ namespace S433_Setup.Common
         /// <returns></returns>
         public DataValue Get(int index)
         {
-            return va[index];
+            return values[index];
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace S433_Setup.Common
         /// </summary>
         public int Count
         {
-            get { return va.Count; }
+            get { return values.Count; }
         }
 
         /// <summary>
@@ -140,11 +140,11 @@ namespace S433_Setup.Common
         public string ToProfileString()
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            for (int i = 0; i < va.Count; i++)
+            for (int i = 0; i < values.Count; i++)
             {
                 // One entry per line with CRLF endings. OpenFile reads the same layout back line
                 // by line.
-                sb.Append(va[i].ToProfileString());
+                sb.Append(values[i].ToProfileString());
                 sb.Append("\r\n");
             }
             return sb.ToString();           

@@ -39,8 +39,8 @@ namespace S433_Setup.Components
                 }
                 if (dataGroup.Get(i).GetType() == typeof(CheckFieldData))
                 {
-                    CheckFieldData comboField = (CheckFieldData)dataGroup.Get(i);
-                    fields[i] = new CheckField(new Point(12, y), Controls, comboField);
+                    CheckFieldData checkField = (CheckFieldData)dataGroup.Get(i);
+                    fields[i] = new CheckField(new Point(12, y), Controls, checkField);
                     y += fields[i].Height;
                 }
             }

@@ -20,7 +20,7 @@ namespace S433_Setup.Components
 
         private System.Timers.Timer comUpdateTimer;
 
-        private string[] lPorts = new string[0];
+        private string[] lastPorts = new string[0];
 
         // Ports in the order of the combo box entries.
         private string[] comPorts = new string[0];
@@ -158,7 +158,7 @@ namespace S433_Setup.Components
             string[] s = SerialPortList.GetPorts();
 
             bool change = false;
-            if (this.lPorts.Length != s.Length)
+            if (this.lastPorts.Length != s.Length)
             {
                 change = true;
             }
@@ -167,7 +167,7 @@ namespace S433_Setup.Components
                 int i;
                 for (i = 0; i < s.Length; i++)
                 {
-                    if (this.lPorts[i] != s[i])
+                    if (this.lastPorts[i] != s[i])
                     {
                         change = true;
                         break;
@@ -176,7 +176,7 @@ namespace S433_Setup.Components
             }
             if (change)
             {
-                this.lPorts = s;
+                this.lastPorts = s;
                 // Marshalled with BeginInvoke because the combo box may be touched only on the UI
                 // thread.
                 this.SafeUpdateComPortList();

@@ -54,13 +54,13 @@ namespace S433_Setup.Data
             if (parsedList.Length > 2)
             {
                 // The device name is taken from the third word, starting after its first quote.
-                var si = parsedList[2].IndexOf('\'', 0);
-                var si1 = parsedList[2].IndexOf('\'', si+1);
-                if (si != -1 && si1 != -1)
+                var firstQuote = parsedList[2].IndexOf('\'', 0);
+                var secondQuote = parsedList[2].IndexOf('\'', firstQuote+1);
+                if (firstQuote != -1 && secondQuote != -1)
                 {
-                    dev = parsedList[2].Substring(si + 1, si1 - si - 1);
+                    dev = parsedList[2].Substring(firstQuote + 1, secondQuote - firstQuote - 1);
                     if (parsedList.Length > 4)
-                        ver = parsedList[2].Substring(si1 + 1) + " " + parsedList[3] + " " + parsedList[4];
+                        ver = parsedList[2].Substring(secondQuote + 1) + " " + parsedList[3] + " " + parsedList[4];
                 }
             }
 
