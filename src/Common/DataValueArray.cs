@@ -128,7 +128,7 @@ namespace S433_Setup.Common
         /// </summary>
         /// <param name="key"></param>
         /// <returns></returns>
-        public bool Consist(string key)
+        public bool Contains(string key)
         {
             return (GetIndex(key) != -1);
         }

@@ -243,7 +243,7 @@ namespace S433_Setup.Data
             }
             // A reply is taken as a parameter dump only if it has both FREQ and AR. Otherwise null
             // is returned.
-            if (data.Consist("FREQ") && data.Consist("AR"))
+            if (data.Contains("FREQ") && data.Contains("AR"))
             {
                 return new S433Data(answerStatus, data, null);
             }
@@ -255,7 +255,7 @@ namespace S433_Setup.Data
 
         public bool Check()
         {
-            return data.Consist("FREQ") && data.Consist("AR");
+            return data.Contains("FREQ") && data.Contains("AR");
         }
     }
 }

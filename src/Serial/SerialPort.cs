@@ -74,7 +74,7 @@ namespace S433_Setup.Serial
             serialPort.DtrEnable = true;
             serialPort.RtsEnable = true;
             serialPort.ReadTimeout = 1000;
-            serialPort.ErrorReceived += new SerialErrorReceivedEventHandler(ErrorReceviedHandler);
+            serialPort.ErrorReceived += new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
 
             try
             {
@@ -150,7 +150,7 @@ namespace S433_Setup.Serial
         /// A line error (framing, parity, overrun) closes and disposes the port. It is reported
         /// with a null exception.
         /// </summary>
-        private void ErrorReceviedHandler(Object sender, SerialErrorReceivedEventArgs args)
+        private void ErrorReceivedHandler(Object sender, SerialErrorReceivedEventArgs args)
         {
             if (serialPort != null)
             {
@@ -159,10 +159,10 @@ namespace S433_Setup.Serial
                 serialPort.Dispose();
                 serialPort = null;
             }
-            serialPortError(new SerialPortError("ErrorReceviedHandler", null));
+            serialPortError(new SerialPortError("ErrorReceivedHandler", null));
         }
 
-        private void DataReceviedHandler(Object sender, SerialDataReceivedEventArgs e)
+        private void DataReceivedHandler(Object sender, SerialDataReceivedEventArgs e)
         {
             System.IO.Ports.SerialPort sp = (System.IO.Ports.SerialPort)sender;
             try
@@ -178,7 +178,7 @@ namespace S433_Setup.Serial
                         serialPort.Close();
                     serialPort = null;
                 }
-                serialPortError(new SerialPortError("DataRecevied", ex));
+                serialPortError(new SerialPortError("DataReceived", ex));
             }
         }
 

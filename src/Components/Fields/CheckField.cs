@@ -67,12 +67,12 @@ namespace S433_Setup.Components.Fields
             //
             // info_textbox
             //
-            info_textBox.Text = InfoFiledSize(data.Info, out rows);
+            info_textBox.Text = InfoFieldSize(data.Info, out rows);
             // x adds the three preceding widths plus three 6 px gaps (6, 12, 18 in the earlier
             // columns). The box sits 3 px above the row's y.
             info_textBox.Location = new System.Drawing.Point(location.X + DefaultLabelSize.Width + DefaultSize.Width + DefaultDimSize.Width + 18, location.Y - 3);
             info_textBox.Name = "info_textbox";
-            // rows was filled by InfoFiledSize above. Height reports the same rows * rowHeight, so
+            // rows was filled by InfoFieldSize above. Height reports the same rows * rowHeight, so
             // both must stay in step.
             info_textBox.Size = new Size(DefaultInfoSize.Width, rows * rowHeight);
             info_textBox.TabIndex = 4;

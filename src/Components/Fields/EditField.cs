@@ -51,7 +51,7 @@ namespace S433_Setup.Components.Fields
             dim_label.Text = data.Dim;
 
             // rows must be set here, before the size below and Height use it.
-            info_textBox.Text = InfoFiledSize(data.Info, out rows);
+            info_textBox.Text = InfoFieldSize(data.Info, out rows);
             info_textBox.Location = new Point(location.X + DefaultLabelSize.Width + DefaultSize.Width + DefaultDimSize.Width + 18, location.Y);
             info_textBox.Name = "info_textbox";
             info_textBox.Size = new Size(DefaultInfoSize.Width, rows * Field.rowHeight);

@@ -102,7 +102,7 @@ namespace S433_Setup.Components.Fields
         /// <param name="text">Text.</param>
         /// <param name="rows">Rows container.</param>
         /// <returns>Restyled string.</returns>
-        public string InfoFiledSize(string text, out int rows)
+        public string InfoFieldSize(string text, out int rows)
         {
             // Words are gathered up to each space; once the gathered text measures at least 540
             // pixels (600 minus 60), it ends a row and a line break is added.
@@ -226,7 +226,7 @@ namespace S433_Setup.Components.Fields
             this.dim_label.Text = data.Dim;
 
             // Also sets rows, which sizes the info box and the field height.
-            this.info_textBox.Text = InfoFiledSize(data.Info, out rows);
+            this.info_textBox.Text = InfoFieldSize(data.Info, out rows);
             this.info_textBox.Location = new System.Drawing.Point(location.X + Field.DefaultLabelSize.Width + Field.DefaultSize.Width +
                 Field.DefaultDimSize.Width + 18, location.Y);
             this.info_textBox.Name = "info_textbox";
