@@ -45,8 +45,7 @@ namespace S433_Setup
                 using (Stream file = new FileStream(filePath, FileMode.Open))
                 {
                     XmlSerializer ser = new XmlSerializer(typeof(Settings));
-                    Settings ret = (Settings)ser.Deserialize(file);
-                    return ret;
+                    return (Settings)ser.Deserialize(file);
                 }
             }
             catch (Exception)

@@ -50,7 +50,7 @@ namespace S433_Setup.Components
             
             // The left menu sits at the given location; sub-forms start one button width to its
             // right and fill the rest of the form, 2 pixels shorter than it.
-            leftMenu = new LeftMenu(new Point(location.X, location.Y), this);
+            leftMenu = new LeftMenu(location, this);
             leftMenu.Click += leftMenu_Click;
 
             formSelector = new SubFormList(this,
@@ -142,9 +142,8 @@ namespace S433_Setup.Components
                 DataValueArray sub = (item as ListForm).GetData();
                 dataValueArray.Add(sub);
             }
-            S433Data s433data = new S433Data(S433Parser.AnswerStatus.Ok,
+            return new S433Data(S433Parser.AnswerStatus.Ok,
                 dataValueArray, dataValueArraySource);
-            return s433data;
         }
         /// <summary>
         /// Blocks all controls.

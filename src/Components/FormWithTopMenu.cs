@@ -26,7 +26,7 @@ namespace S433_Setup.Components
         {
             // The menu is placed on the parent form; sub-forms start 12 pixels below the button
             // row and take the remaining height.
-            this.topMenu = new TopMenu(new Point(location.X, location.Y), form.Controls);
+            this.topMenu = new TopMenu(location, form.Controls);
             this.topMenu.Click += topMenu_Click;
             formSelector = new SubFormList(form,
                 new Point(0, TopMenuButton.DefaultSize.Height + 12),

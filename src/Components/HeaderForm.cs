@@ -27,7 +27,7 @@ namespace S433_Setup.Components
         }
         public void UpdateSize(Size size)
         {
-            Size = new Size(size.Width, size.Height);
+            Size = size;
         }
         private void HeaderForm_Paint(object sender, PaintEventArgs e)
         {

@@ -44,10 +44,8 @@ namespace S433_Setup.Components
                     y += fields[i].Height;
                 }
             }
-            // from scrollbar  
-            int VWidth = SystemInformation.VerticalScrollBarWidth;
             // Right padding keeps room for the vertical scrollbar of the auto-scrolling form.
-            this.Padding = new Padding(0, 0, VWidth, 0);
+            this.Padding = new Padding(0, 0, SystemInformation.VerticalScrollBarWidth, 0);
         }
 
         /// <summary>
@@ -61,19 +59,19 @@ namespace S433_Setup.Components
                 if (fields[i].DataField.GetType() == typeof(EditFieldData))
                 {
                     EditFieldData edf = (EditFieldData)fields[i].DataField;
-                    ((EditField)fields[i]).UpdateData(data.Value(edf.Data));
+                    fields[i].UpdateData(data.Value(edf.Data));
                 }
                 if (fields[i].DataField.GetType() == typeof(ComboFieldData))
                 {
                     // The combo box shows the display text matching the device's raw value, not
                     // the raw value itself.
                     ComboFieldData edf = (ComboFieldData)fields[i].DataField;
-                    ((ComboField)fields[i]).UpdateData(edf.Values.Value(data.Value(edf.Data)));
+                    fields[i].UpdateData(edf.Values.Value(data.Value(edf.Data)));
                 }
                 if (fields[i].DataField.GetType() == typeof(CheckFieldData))
                 {
                     CheckFieldData edf = (CheckFieldData)fields[i].DataField;
-                    ((CheckField)fields[i]).UpdateData(data.Value(edf.Data));
+                    fields[i].UpdateData(data.Value(edf.Data));
                 }
             }
         }

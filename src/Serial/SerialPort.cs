@@ -164,7 +164,6 @@ namespace S433_Setup.Serial
 
         private void DataReceivedHandler(Object sender, SerialDataReceivedEventArgs e)
         {
-            System.IO.Ports.SerialPort sp = (System.IO.Ports.SerialPort)sender;
             try
             {
                 if (e.EventType == SerialData.Chars)

@@ -16,7 +16,7 @@ namespace S433_Setup.Serial
         public static string[] GetAllPorts()
         {            
             string[] ports = new string[64];
-            for (int i = 0; i < 64; i++)
+            for (int i = 0; i < ports.Length; i++)
             { ports[i] = string.Format("COM{0}", i + 1); }
             return ports;
         }

@@ -41,7 +41,7 @@ namespace S433_Setup.Components.Fields
             //
             // data_label
             //
-            data_label.Location = new System.Drawing.Point(location.X, location.Y);
+            data_label.Location = location;
             data_label.Name = "data_label";
             data_label.Size = DefaultLabelSize;
             data_label.TabIndex = 2;
@@ -96,7 +96,7 @@ namespace S433_Setup.Components.Fields
         {
             // Any nonzero integer checks the box. Non-numeric text makes Convert.ToInt32 throw
             // FormatException, and null gives 0 (unchecked).
-            PropertySafe.SetControlPropertyThreadSafe(data_checkBox, "Checked", (Convert.ToInt32(data) == 0 ? false : true));
+            PropertySafe.SetControlPropertyThreadSafe(data_checkBox, "Checked", Convert.ToInt32(data) != 0);
         }
         public override String GetData()
         {

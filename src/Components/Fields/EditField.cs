@@ -29,7 +29,7 @@ namespace S433_Setup.Components.Fields
             dim_label = new Label();
             info_textBox = new TextBox();
 
-            data_label.Location = new Point(location.X, location.Y);
+            data_label.Location = location;
             data_label.Name = "data_label";
             data_label.Size = DefaultLabelSize;
             data_label.TabIndex = 2;

@@ -197,7 +197,7 @@ namespace S433_Setup.Components.Fields
             this.dim_label = new System.Windows.Forms.Label();
             this.info_textBox = new System.Windows.Forms.TextBox();
 
-            this.data_label.Location = new System.Drawing.Point(location.X, location.Y);
+            this.data_label.Location = location;
             this.data_label.Name = "data_label";
             this.data_label.Size = Field.DefaultLabelSize;
             this.data_label.TabIndex = 2;
