@@ -222,8 +222,7 @@ namespace S433_Setup
             // Приветствие устройства
             if (e.GetType() == typeof(S433Welcome))
             {
-                S433Welcome s = (S433Welcome)e;
-                info_toolStripStatusLabel.Text = s.ToString();
+                info_toolStripStatusLabel.Text = e.ToString();
                 // Set before the check below, so the device info is not replaced by the generic
                 // "connected" text.
                 statusBarType = StatusBarType.DeviceInfo;
