@@ -97,11 +97,11 @@ namespace S433_Setup.Components
             // raised and the reference is reset.
             if (text.StartsWith(this.prevText))
             {
-                string pres = Regex.Replace(text.Substring(this.prevText.Length), @"\n", "\r\n");
+                string typedText = Regex.Replace(text.Substring(this.prevText.Length), @"\n", "\r\n");
                 
                 // Throws if no handler is attached to newData.
-                if (pres.Length > 0)
-                        this.newData(this, pres);
+                if (typedText.Length > 0)
+                        this.newData(this, typedText);
 
             }
             

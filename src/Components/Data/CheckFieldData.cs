@@ -15,8 +15,8 @@ namespace S433_Setup.Components.Data
             // Returns null for any element not named "check". Callers must handle null.
             if (xmlElement.Name != Type)
                 return null;
-            var C = DataField.FromXml(xmlElement);
-            return new CheckFieldData(C);
+            DataField dataField = DataField.FromXml(xmlElement);
+            return new CheckFieldData(dataField);
         }
     }
 }
