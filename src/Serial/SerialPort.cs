@@ -152,13 +152,7 @@ namespace S433_Setup.Serial
         /// </summary>
         private void ErrorReceivedHandler(Object sender, SerialErrorReceivedEventArgs args)
         {
-            if (serialPort != null)
-            {
-                if (serialPort.IsOpen)
-                    serialPort.Close();
-                serialPort.Dispose();
-                serialPort = null;
-            }
+            RealClose();
             serialPortError(new SerialPortError("ErrorReceivedHandler", null));
         }
 
