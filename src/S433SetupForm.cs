@@ -219,10 +219,11 @@ namespace S433_Setup
                 s433Data = (S433Data)e;
                 profileForm.SetData(s433Data);
             }
+            // Raised on the port's read thread, so the status bar is changed on the UI thread.
             // Приветствие устройства
             if (e.GetType() == typeof(S433Welcome))
             {
-                info_toolStripStatusLabel.Text = e.ToString();
+                this.BeginInvoke((MethodInvoker)delegate() { info_toolStripStatusLabel.Text = e.ToString(); });
                 // Set before the check below, so the device info is not replaced by the generic
                 // "connected" text.
                 statusBarType = StatusBarType.DeviceInfo;
@@ -231,7 +232,7 @@ namespace S433_Setup
             if (statusBarType == StatusBarType.NoDevice)
             {
                 statusBarType = StatusBarType.Device;
-                info_toolStripStatusLabel.Text = deviceString;
+                this.BeginInvoke((MethodInvoker)delegate() { info_toolStripStatusLabel.Text = deviceString; });
             }
         }
 

@@ -258,7 +258,7 @@ namespace S433_Setup.Components
 
 
 
-            this.DialogResult = DialogResult.OK;
+            PropertySafe.SetControlPropertyThreadSafe(this, "DialogResult", DialogResult.OK);
         }
 
         private void WelcomeForm_FormClosing(object sender, FormClosingEventArgs e)

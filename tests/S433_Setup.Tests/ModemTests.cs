@@ -71,9 +71,11 @@ namespace S433_Setup.Tests
                 manager.Settings.Com = "COM7";
                 S433Welcome welcome = null;
                 DialogResult result = DialogResult.None;
+                bool closedOffUiThread = false;
                 var ui = new Thread(() =>
                 {
                     var form = new WelcomeForm(manager);
+                    form.FormClosing += delegate { closedOffUiThread |= form.InvokeRequired; };
                     manager.deviceMessage += m =>
                     {
                         welcome = welcome ?? m as S433Welcome;
@@ -85,6 +87,7 @@ namespace S433_Setup.Tests
                 ui.Start();
                 Assert.True(ui.Join(10000));
                 Assert.Equal(DialogResult.OK, result);
+                Assert.False(closedOffUiThread);
                 Assert.Equal(comPort.Port, Path.GetFullPath(manager.ComPort));
                 Assert.Equal("STUB-433", welcome.Device);
                 Assert.Equal("v0.1 stand-in modem", welcome.Version);
@@ -101,9 +104,13 @@ namespace S433_Setup.Tests
                 manager.Settings.Com = "COM7";
                 manager.SaveSettings();
                 S433SetupForm form = null;
+                ToolStripItem status = null;
+                bool statusSetOffUiThread = false;
                 var ui = new Thread(() =>
                 {
                     form = new S433SetupForm();
+                    status = form.Controls.OfType<StatusStrip>().Single().Items["info_toolStripStatusLabel"];
+                    status.TextChanged += delegate { statusSetOffUiThread |= form.InvokeRequired; };
                     // As on a slow machine: the window is shown after the dialog is ready.
                     Thread.Sleep(1000);
                     Application.Run(form);
@@ -120,6 +127,8 @@ namespace S433_Setup.Tests
                             myid = form.Controls.OfType<ProfileForm>().Single().GetData(new DataValueArray()).MYID;
                     }
                     Assert.Equal("0001", myid);
+                    Assert.Equal("STUB-433: v0.1 stand-in modem", status.Text);
+                    Assert.False(statusSetOffUiThread);
                 }
                 finally
                 {
