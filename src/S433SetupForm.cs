@@ -150,15 +150,15 @@ namespace S433_Setup
         }
 
         /// <summary>
-        /// May run on any thread. Only the dialog itself is shown on the UI thread, through
+        /// May run on any thread. The dialog is built and shown on the UI thread, through
         /// BeginInvoke.
         /// </summary>
         private void ShowWelcomeForm()
         {
-            welcomeForm = new WelcomeForm(manager);
             this.BeginInvoke(
                 (MethodInvoker)delegate()
                 {
+                    welcomeForm = new WelcomeForm(manager);
                     // Shown modally. welcomeForm stays non-null only while the dialog is open, so
                     // NewDeviceMessage forwards messages only during that time.
                     welcomeForm.ShowDialog();

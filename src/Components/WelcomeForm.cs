@@ -27,6 +27,9 @@ namespace S433_Setup.Components
 
         private volatile bool dataUpdated;
 
+        // Set under thisLock once the dialog closes; its handle may then be gone.
+        private bool closing;
+
         public WelcomeForm(S433Manager manager)
         {
             InitializeComponent();
@@ -258,11 +261,18 @@ namespace S433_Setup.Components
 
 
 
-            PropertySafe.SetControlPropertyThreadSafe(this, "DialogResult", DialogResult.OK);
+            // Closed on the UI thread, unless it is closing already.
+            lock (this.thisLock)
+            {
+                if (!this.closing)
+                    PropertySafe.SetControlPropertyThreadSafe(this, "DialogResult", DialogResult.OK);
+            }
         }
 
         private void WelcomeForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            lock (this.thisLock)
+                this.closing = true;
             // Settings are saved before Stop, so the last values written by ComThread are kept.
             manager.SaveSettings();
             this.Stop();
