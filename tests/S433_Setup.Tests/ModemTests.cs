@@ -72,9 +72,10 @@ namespace S433_Setup.Tests
                 S433Welcome welcome = null;
                 DialogResult result = DialogResult.None;
                 bool closedOffUiThread = false;
+                WelcomeForm form = null;
                 var ui = new Thread(() =>
                 {
-                    var form = new WelcomeForm(manager);
+                    form = new WelcomeForm(manager);
                     form.FormClosing += delegate { closedOffUiThread |= form.InvokeRequired; };
                     manager.deviceMessage += m =>
                     {
@@ -88,6 +89,8 @@ namespace S433_Setup.Tests
                 Assert.True(ui.Join(10000));
                 Assert.Equal(DialogResult.OK, result);
                 Assert.False(closedOffUiThread);
+                // A reply that comes after the dialog has closed leaves it alone.
+                form.NewDeviceMessage(new DeviceMessage(S433Parser.AnswerStatus.Ok));
                 Assert.Equal(comPort.Port, Path.GetFullPath(manager.ComPort));
                 Assert.Equal("STUB-433", welcome.Device);
                 Assert.Equal("v0.1 stand-in modem", welcome.Version);
