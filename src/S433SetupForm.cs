@@ -159,8 +159,8 @@ namespace S433_Setup
                 (MethodInvoker)delegate()
                 {
                     welcomeForm = new WelcomeForm(manager);
-                    // Shown modally. welcomeForm stays non-null only while the dialog is open, so
-                    // NewDeviceMessage forwards messages only during that time.
+                    // Shown modally. welcomeForm stays non-null until ShowDialog returns, a little
+                    // after the dialog has closed; from its closing on, the dialog ignores messages.
                     welcomeForm.ShowDialog();
                     welcomeForm = null;
                 }
